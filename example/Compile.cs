@@ -1,4 +1,4 @@
-#:project ../src/DratalorProject/XmlCompiler/XmlCompiler.csproj
+#:project ../src/XmlCompiler/XmlCompiler.csproj
 try
 {
     XmlCompiler.XmlCompiler.Compile(args[0], args[1], args[2], Enum.Parse<XmlCompiler.Endianness>(args[3]));
